@@ -1,0 +1,8 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class Cutscene : MonoBehaviour
+{
+    public List<CutsceneInstruction> instructions;   // needed through a gap: what CutsceneController runs
+}

@@ -1,0 +1,9 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class GameScreen : MonoBehaviour
+{
+    public static GameScreen instance;
+    public void GiveSecretStickman(TextAsset stickman) => throw null;
+}
