@@ -1,5 +1,3 @@
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 public class Billboard : MonoBehaviour
@@ -7,4 +5,16 @@ public class Billboard : MonoBehaviour
     public bool x;
     public bool y;
     public bool forceUpdate;
+
+    private void LateUpdate()
+    {
+        if (!MainCamera.instance)
+        {
+            return;
+        }
+        // Face the camera: pitch about x, yaw about y, as flagged.
+        Vector3 facing = Quaternion.LookRotation(transform.position - MainCamera.instance.transform.position).eulerAngles;
+        Vector3 current = transform.rotation.eulerAngles;
+        transform.rotation = Quaternion.Euler(x ? facing.x : current.x, y ? facing.y : current.y, current.z);
+    }
 }

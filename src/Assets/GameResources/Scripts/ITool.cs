@@ -1,5 +1,3 @@
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 public enum ToolType { None, Pickaxe, Sword, Key }

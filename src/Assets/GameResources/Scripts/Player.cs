@@ -1,8 +1,12 @@
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 public class Player : Stickman
 {
     public static Player instance;
+
+    protected override void Awake()
+    {
+        base.Awake();
+        instance = this;
+    }
 }

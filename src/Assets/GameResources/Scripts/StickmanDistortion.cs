@@ -1,5 +1,3 @@
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 public class StickmanDistortion : MonoBehaviour
@@ -7,9 +5,30 @@ public class StickmanDistortion : MonoBehaviour
     public bool actionTrigger;
     public bool actionEndTrigger;
     public Animator animator;
-    public float leftHeight;
-    public float oHeight;
-    public Vector3 Distort(Vector2 point) => throw null;
-    public void ActionTrigger() => throw null;      // needed through a gap: animation events set actionTrigger
-    public void ActionEndTrigger() => throw null;   // and actionEndTrigger (Unity calls them by name)
+    public float leftHeight = 1f;
+    public float oHeight = 1f;
+
+    private void Awake()
+    {
+        if (!animator)
+        {
+            animator = GetComponent<Animator>();
+        }
+    }
+
+    public Vector3 Distort(Vector2 point)
+    {
+        // No pose distorts the drawing here: a drawing point is its local point.
+        return point;
+    }
+
+    public void ActionTrigger()
+    {
+        actionTrigger = true;
+    }
+
+    public void ActionEndTrigger()
+    {
+        actionEndTrigger = true;
+    }
 }

@@ -1,5 +1,3 @@
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 public class StickmanDrawing : MonoBehaviour
@@ -13,7 +11,49 @@ public class StickmanDrawing : MonoBehaviour
     public Vector2? leftFoot;
     public Vector2? rightFoot;
     public bool forceDraw;
-    public float Kill(DamageSource damageSource) => throw null;
-    public void Remove() => throw null;
-    public void SetStickman(Stickman stickman) => throw null;
+    public float deathTime = 1f;
+    public Stickman owner;
+
+    private Material _shownOverride;
+    private Renderer[] _renderers;
+    private Material[] _materials;
+
+    private void LateUpdate()
+    {
+        if (materialOverride == _shownOverride)
+        {
+            return;
+        }
+        if (!_shownOverride)
+        {
+            // Keep the renderers' own materials to restore when the override is cleared.
+            _renderers = GetComponentsInChildren<Renderer>();
+            _materials = new Material[_renderers.Length];
+            for (int i = 0; i < _renderers.Length; i++)
+            {
+                _materials[i] = _renderers[i].material;
+            }
+        }
+        for (int i = 0; i < _renderers.Length; i++)
+        {
+            _renderers[i].material = materialOverride ? materialOverride : _materials[i];
+        }
+        _shownOverride = materialOverride;
+    }
+
+    public float Kill(DamageSource damageSource)
+    {
+        distortion.animator.SetTrigger("Death");
+        return deathTime;
+    }
+
+    public void Remove()
+    {
+        Destroy(gameObject);
+    }
+
+    public void SetStickman(Stickman stickman)
+    {
+        owner = stickman;
+    }
 }

@@ -1,7 +1,3 @@
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-
 public enum StickmanType { Player, Friend, Miner, Chef }
 
 public enum Hand { Left, Right }

@@ -1,5 +1,1 @@
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-
 public class StickmanVariant { }

@@ -1,9 +1,22 @@
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 
-public class Swordable : InteractableObject   // the player's sword reaches an enemy through it
+public class Swordable : InteractableObject
 {
-    public override void Interact(ToolType toolType, float toolPower, EpicColor toolColor, Stickman stickman) => throw null;
     public bool enableInteraction;
+
+    public override void Interact(ToolType toolType, float toolPower, EpicColor toolColor, Stickman stickman)
+    {
+        if (!enableInteraction || toolType != ToolType.Sword)
+        {
+            return;
+        }
+        Enemy enemy = GetComponent<Enemy>();
+        if (!enemy)
+        {
+            enemy = transform.parent.GetComponent<Enemy>();
+        }
+        Vector3 away = enemy.transform.position - stickman.transform.position;
+        away.y = 0f;
+        enemy.Hurt(toolPower, DamageSource.Sword, new KnockBack { force = away.normalized });
+    }
 }

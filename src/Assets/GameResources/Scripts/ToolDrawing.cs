@@ -1,14 +1,46 @@
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 
-public class ToolDrawing : MonoBehaviour, ITool   // the one ITool
+public class ToolDrawing : MonoBehaviour, ITool
 {
-    public ToolType toolType => throw null;
-    public float toolPower => throw null;
-    public EpicColor toolColor => throw null;
-    public float toolSpeed => throw null;
-    public void SetHand(Hand hand, Transform handTransform) => throw null;
-    public void PlayInteractAnimation() => throw null;
-    public void Remove() => throw null;
+    public ToolType type;
+    public float power = 1f;
+    public EpicColor color;
+    public float speed = 1f;
+
+    public ToolType toolType
+    {
+        get { return type; }
+    }
+    public float toolPower
+    {
+        get { return power; }
+    }
+    public EpicColor toolColor
+    {
+        get { return color; }
+    }
+    public float toolSpeed
+    {
+        get { return speed; }
+    }
+
+    public void SetHand(Hand hand, Transform handTransform)
+    {
+        transform.parent = handTransform;
+        transform.localPosition = Vector3.zero;
+    }
+
+    public void PlayInteractAnimation()
+    {
+        Animator animator = GetComponentInChildren<Animator>();
+        if (animator)
+        {
+            animator.SetTrigger("Interact");
+        }
+    }
+
+    public void Remove()
+    {
+        Destroy(gameObject);
+    }
 }

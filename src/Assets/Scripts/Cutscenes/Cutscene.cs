@@ -1,8 +1,7 @@
-using System;
 using System.Collections.Generic;
 using UnityEngine;
 
 public class Cutscene : MonoBehaviour
 {
-    public List<CutsceneInstruction> instructions;   // needed through a gap: what CutsceneController runs
+    public List<CutsceneInstruction> instructions;
 }

@@ -1,10 +1,8 @@
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 public class CutsceneInstruction
 {
-    public Stickman stickman;   // needed through a gap: whom CutsceneController hands the instruction to
+    public Stickman stickman;
     public StickmanInstructionInfo stickmanInfo;
 }
 

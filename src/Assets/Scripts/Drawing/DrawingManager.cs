@@ -1,9 +1,12 @@
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 public class DrawingManager : MonoBehaviour
 {
     public static DrawingManager instance;
     public bool intro;
+
+    private void Awake()
+    {
+        instance = this;
+    }
 }

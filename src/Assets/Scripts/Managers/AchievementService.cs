@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -7,5 +6,18 @@ public enum GameAchievement { BeatFirstBoss }
 public class AchievementService : MonoBehaviour
 {
     public static AchievementService instance;
-    public void EarnAchievement(GameAchievement achievement, bool b) => throw null;
+    public List<GameAchievement> earned = new List<GameAchievement>();
+
+    private void Awake()
+    {
+        instance = this;
+    }
+
+    public void EarnAchievement(GameAchievement achievement, bool b)
+    {
+        if (!earned.Contains(achievement))
+        {
+            earned.Add(achievement);
+        }
+    }
 }

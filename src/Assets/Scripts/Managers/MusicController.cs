@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -7,5 +6,16 @@ public enum MusicQueue { Combat }
 public class MusicController : MonoBehaviour
 {
     public static MusicController instance;
-    public void QueueMusic(MusicQueue music) => throw null;
+    public List<MusicQueue> queue = new List<MusicQueue>();
+
+    private void Awake()
+    {
+        instance = this;
+    }
+
+    // Playing it is the audio device's part: here the request is remembered.
+    public void QueueMusic(MusicQueue music)
+    {
+        queue.Add(music);
+    }
 }

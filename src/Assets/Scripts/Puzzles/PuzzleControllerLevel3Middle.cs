@@ -1,8 +1,11 @@
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 public class PuzzleControllerLevel3Middle : MonoBehaviour
 {
-    public void IntimidatorKilled() => throw null;
+    public int intimidatorsKilled;
+
+    public void IntimidatorKilled()
+    {
+        intimidatorsKilled++;
+    }
 }

@@ -1,10 +1,8 @@
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 public enum EpicColor { None }
 
 public static class EpicColors
 {
-    public static Color DamageRed;
+    public static Color DamageRed = new Color(1f, 0.2f, 0.2f, 1f);
 }

@@ -1,8 +1,5 @@
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-
 public static class LayerMaskConstants
 {
-    public const int Terrain = 0;
+    // The mask of layer 8, the terrain layer (a mask of 0 would hit nothing).
+    public const int Terrain = 1 << 8;
 }
