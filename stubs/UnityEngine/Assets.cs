@@ -110,7 +110,7 @@ public class Input
 public class Debug
 {
     public static void Log(object message) => Console.WriteLine(message);
-    public static void LogWarning(object message) => Console.WriteLine(message);
+    public static void LogWarning(object message) => Log(message);
     public static void LogError(object message) => Console.Error.WriteLine(message);
 }
 

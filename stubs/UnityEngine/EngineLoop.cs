@@ -9,6 +9,7 @@ namespace UnityEngine;
 public sealed class WaitForSeconds
 {
     internal float seconds;
+
     public WaitForSeconds(float seconds) { this.seconds = seconds; }
 }
 

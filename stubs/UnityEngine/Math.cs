@@ -44,18 +44,17 @@ public struct Vector3
     public static Vector3 forward => new(0, 0, 1);
     public static Vector3 back => new(0, 0, -1);
     public float sqrMagnitude => x * x + y * y + z * z;
-    public float magnitude => Mathf.Sqrt(sqrMagnitude);
+    public float magnitude => Sqrt(sqrMagnitude);
     public Vector3 normalized => magnitude > 1e-5f ? this / magnitude : zero;
     public void Normalize() => this = normalized;
     public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
     public static float Dot(Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
     public static Vector3 Cross(Vector3 a, Vector3 b) => new(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
     public static Vector3 Scale(Vector3 a, Vector3 b) => new(a.x * b.x, a.y * b.y, a.z * b.z);
-    internal static Vector3 Divide(Vector3 a, Vector3 b) => new(Div(a.x, b.x), Div(a.y, b.y), Div(a.z, b.z));
-    static float Div(float a, float b) => b == 0 ? 0 : a / b;
+    internal static Vector3 Divide(Vector3 a, Vector3 b) => Scale(a, new(b.x == 0 ? 0 : 1 / b.x, b.y == 0 ? 0 : 1 / b.y, b.z == 0 ? 0 : 1 / b.z));
     internal float this[int i] => i == 0 ? x : i == 1 ? y : z;
     internal static Vector3 Abs(Vector3 a) => new(Mathf.Abs(a.x), Mathf.Abs(a.y), Mathf.Abs(a.z));
-    public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => a + (b - a) * Mathf.Clamp01(t);
+    public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => a + (b - a) * Clamp01(t);
 
     public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
     {
@@ -86,14 +85,12 @@ public struct Quaternion
 
     public static Quaternion identity => new(0, 0, 0, 1);
     Vector3 v => new(x, y, z);
-    static float Dot(Quaternion a, Quaternion b) => Vector3.Dot(a.v, b.v) + a.w * b.w;
-    static Quaternion Scaled(Quaternion q, float k) => new(q.v * k, q.w * k);
 
     // Unity's order: z first, then x, then y.
     public static Quaternion Euler(float x, float y, float z) => AngleAxis(y, Vector3.up) * AngleAxis(x, Vector3.right) * AngleAxis(z, Vector3.forward);
     public static Quaternion Euler(Vector3 euler) => Euler(euler.x, euler.y, euler.z);
     public static Quaternion AngleAxis(float angle, Vector3 axis) => new(axis.normalized * Sin(angle * Deg2Rad / 2), Cos(angle * Deg2Rad / 2));
-    public static Quaternion Inverse(Quaternion q) => Scaled(new Quaternion(-q.v, q.w), 1 / Dot(q, q));
+    public static Quaternion Inverse(Quaternion q) => new(-q.v, q.w);
 
     public Vector3 eulerAngles { get => Angles(this * Vector3.forward, this * Vector3.right); set => this = Euler(value); }
 
@@ -102,7 +99,7 @@ public struct Quaternion
     // Pitch and yaw that turn forward onto f, then the roll that turns right onto r; in [0, 360).
     static Vector3 Angles(Vector3 f, Vector3 r)
     {
-        Vector3 e = new(Asin(Clamp(-f.y, -1, 1)) * Rad2Deg, Atan2(f.x, f.z) * Rad2Deg, 0);
+        Vector3 e = new(Atan2(-f.y, Sqrt(f.x * f.x + f.z * f.z)) * Rad2Deg, Atan2(f.x, f.z) * Rad2Deg, 0);
         Quaternion q = Euler(e);
         return new(Wrap(e.x), Wrap(e.y), Wrap(Atan2(Vector3.Dot(r, q * Vector3.up), Vector3.Dot(r, q * Vector3.right)) * Rad2Deg));
     }
@@ -112,9 +109,10 @@ public struct Quaternion
 
     public static Quaternion Lerp(Quaternion a, Quaternion b, float t)
     {
-        b = Scaled(b, Dot(a, b) < 0 ? -1 : 1);
-        Quaternion q = new(Vector3.Lerp(a.v, b.v, t), Mathf.Lerp(a.w, b.w, t));
-        return Scaled(q, 1 / Sqrt(Dot(q, q)));
+        float s = Vector3.Dot(a.v, b.v) + a.w * b.w < 0 ? -1 : 1, w = Mathf.Lerp(a.w, b.w * s, t);
+        Vector3 v = Vector3.Lerp(a.v, b.v * s, t);
+        float n = Sqrt(v.sqrMagnitude + w * w);
+        return new(v / n, w / n);
     }
 
     public static Quaternion operator *(Quaternion a, Quaternion b) => new(b.v * a.w + a.v * b.w + Vector3.Cross(a.v, b.v), a.w * b.w - Vector3.Dot(a.v, b.v));
