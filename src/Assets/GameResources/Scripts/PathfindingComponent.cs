@@ -136,7 +136,8 @@ public class PathfindingComponent : MonoBehaviour
         if (_blocked[index] == 0)
         {
             Vector3 p = Cell(index);
-            bool blocked = Liquids.instance && Liquids.instance.IsWater(p, _radius);
+            // Water stops the stickman at its centre (Liquids.CheckCollision), so the path keeps the centre off it.
+            bool blocked = Liquids.instance && Liquids.instance.IsWater(p, 0f);
             foreach (Bounds b in _obstacles)
             {
                 // Obstacles grow by the stickman's radius.
