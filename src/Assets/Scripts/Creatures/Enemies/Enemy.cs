@@ -97,7 +97,7 @@ public class Enemy : MonoBehaviour
             _aegisCounter -= Time.deltaTime;
         }
 
-        if (_damageFlashCounter > 0)
+        if (_damageFlashCounter > 0 && currentAction != CreatureAction.Dying)
         {
             _damageFlashCounter -= Time.deltaTime;
             if (_damageFlashCounter <= 0)
