@@ -3,14 +3,14 @@ using Xunit;
 
 public class GhostGoblinkTests
 {
-    // An enemy at z = 0 comes in a new level with the player.
+    static void NewLevel()
+    {
+        Level.Build();
+        Level.CreateStickman<Player>("Player", new Vector3(0f, 4.25f, 0f));
+    }
+
     static T Make<T>(float x, float z) where T : Enemy
     {
-        if (z == 0f)
-        {
-            Level.Build();
-            Level.CreateStickman<Player>("Player", new Vector3(0f, 4.25f, 0f));
-        }
         return Level.CreateEnemy<T>("E", new Vector3(x, 4.25f, z), 20f, 3f);
     }
 
@@ -22,6 +22,7 @@ public class GhostGoblinkTests
     [Fact]
     public void GhostAppearsChasesWhileAngryLungesAndHides()
     {
+        NewLevel();
         EnemyGhost g = Make<EnemyGhost>(9f, 0f);
         GameObject mood = new GameObject();
         mood.SetActive(false);
@@ -56,6 +57,7 @@ public class GhostGoblinkTests
     [Fact]
     public void GhostWithoutASightTriggerThrows()
     {
+        NewLevel();
         Make<EnemyGhost>(9f, 0f).sightTrigger = null;
         Assert.Throws<System.Exception>(() => EngineLoop.Step(0.1f));
     }
@@ -63,6 +65,7 @@ public class GhostGoblinkTests
     [Fact]
     public void GoblinkChargesAfterItsAlertAndFleesWhenItsShieldBreaks()
     {
+        NewLevel();
         EnemyGoblink g = Make<EnemyGoblink>(12f, 0f);
         EnemyGoblink brave = Make<EnemyGoblink>(12f, 6f);
         Level.CreateBox("Water", new Vector3(17f, -1f, 0f), Vector3.one * 2f).tag = "Water";
@@ -92,6 +95,7 @@ public class GhostGoblinkTests
     public void HitGoblinkWakesSleepersWithin16()
     {
         string heard = null;
+        NewLevel();
         EnemyGoblink hit = Make<EnemyGoblink>(40f, 0f);
         EnemyGoblink near = Make<EnemyGoblink>(40f, 15f);
         EnemyGoblink far = Make<EnemyGoblink>(40f, -17f);
