@@ -12,10 +12,7 @@ public class PlayerTrigger : MonoBehaviour
 
     private void OnTriggerEnter(Collider other)
     {
-        if (other == Player.instance.collider)
-        {
-            playerIsPresent = true;
-        }
+        OnTriggerStay(other);
     }
 
     private void OnTriggerStay(Collider other)
