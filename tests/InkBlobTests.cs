@@ -47,7 +47,7 @@ public class InkBlobTests
     }
 
     [Fact]
-    public void KKeyHurtsIt4AndItsDeathStopsInkTellsThePuzzleAndGivesTheEasterEgg()
+    public void KKeyDoesNotHurtItAndItsDeathStopsInkTellsThePuzzleAndGivesTheEasterEgg()
     {
         EnemyInkBlob blob = Blob(4f, 5f);
         ParticleSystem ink = blob.gameObject.AddComponent<ParticleSystem>();
@@ -57,8 +57,8 @@ public class InkBlobTests
         Frames.Run(0.1f);
         Input.PressKey("k");
         Frames.Run(0.1f);
-        Assert.Equal(8f, blob.health);
-        blob.Hurt(8f);
+        Assert.Equal(12f, blob.health);
+        blob.Hurt(12f);
         Assert.True(!ink.isPlaying && puzzle.intimidatorsKilled == 1);
         Frames.Run(1.1f);
         Assert.Contains(egg, GameScreen.instance.secretStickmen);

@@ -150,8 +150,10 @@ public class EnemyInkBlob : Enemy {
 		
 		CheckWires();
 		
+#if UNITY_EDITOR
 		if(Input.GetKeyDown("k")) {
 			Hurt(4f);
 		}
+#endif
 	}
 }
