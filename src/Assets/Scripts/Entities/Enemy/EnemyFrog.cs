@@ -115,7 +115,7 @@ public class EnemyFrog : Enemy {
 		if(_facingAngle < 0) {
 			_facingAngle = -_facingAngle;
 		}
-		_facingAngle = Mathf.Atan2(transform.position.z - Player.instance.transform.position.z, transform.position.x - Player.instance.transform.position.x) * 57.29578f;
+		_facingAngle = Mathf.Atan2(transform.position.z - Player.instance.transform.position.z, transform.position.x - Player.instance.transform.position.x) * Mathf.Rad2Deg;
 
 		if(_playerDistance <= _agroRange && Player.instance.transform.position.z < transform.position.z) {
 			_inAttackArc = true;
