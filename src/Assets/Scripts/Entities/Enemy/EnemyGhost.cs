@@ -134,7 +134,7 @@ public class EnemyGhost : EnemyMoving {
 			iceCubeScale.y = 6f;
 		}
 		if(_iceCube) {
-			_iceCube.transform.localPosition = (Vector3)iceCubeOffset;
+			_iceCube.transform.localPosition = iceCubeOffset;
 			_iceCube.transform.localScale = iceCubeScale;
 		}
 		base.OnIced();
